@@ -83,8 +83,8 @@ public static class Program {
 				Engine.Frame();
 				if (first) Console.WriteLine("best: " + Score.bestNum);
 				var nearest = obstacles.MinBy(o => Math.Abs(o.position.x - player.transform.position.x));
-				var state = $"height {player.transform.position.y:F0}, {PlayerControl.anim.state}, sliding {PlayerControl.sliding}, " +
-					$"dead {PlayerControl.isDead}, speed {PlayerControl.speed}, obstacle at x {nearest.position.x:F0}, {scoreText.text}, " +
+				var state = $"height {player.transform.position.y:0;-0}, {PlayerControl.anim.state}, sliding {PlayerControl.sliding}, " +
+					$"dead {PlayerControl.isDead}, speed {PlayerControl.speed}, obstacle at x {nearest.position.x:0;-0}, {scoreText.text}, " +
 					$"swipe {player.GetComponent<SwipeDetector>().lastSwipe}, banner {(MyAdmobBanner.isBannerShown() ? "on" : "off")}";
 				if (state != shown) Console.WriteLine($"{Time.time:F2}s: " + (shown = state));
 			}

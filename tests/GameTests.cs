@@ -7,12 +7,11 @@ public class GameTests {
 	readonly StringWriter console = new();
 	GameObject player;
 
-	GameObject Start(bool soundOn = true, bool ads = true) {
+	void Start(bool soundOn = true, bool ads = true) {
 		PlayerControl.speed = -2f; // as the scripts load
 		Console.SetOut(console);
 		player = Program.BuildScene(soundOn, ads);
 		Run(1);
-		return player;
 	}
 
 	static void Run(int frames) {
@@ -87,10 +86,9 @@ public class GameTests {
 	public void SlideLastsItsStateWithItsSound() {
 		Start();
 		HoldDown();
-		Run(1);
 		Assert.True(PlayerControl.sliding);
 		Assert.Equal(1, Count("sound: slide"));
-		Run(50);
+		Run(52);
 		Assert.False(PlayerControl.sliding);
 	}
 
