@@ -69,6 +69,10 @@ public class SwipeDetector : MonoBehaviour {
 				//Finishes when touch is over
 				case TouchPhase.Ended:
 					//Checking if it's a swipe - these 2 conditions
+					//a short swipe can keep both flags: then the longer axis decides
+					if(couldBeSwipe && couldBeHorSwipe){
+						couldBeHorSwipe = Mathf.Abs(touch.position.x - startPos.x) > Mathf.Abs(touch.position.y - startPos.y);
+					}
 					
 					//Vertical Swipe - up and down
 					if(couldBeSwipe){

@@ -146,6 +146,7 @@ public class GameTests {
 		Start();
 		Assert.Equal(SwipeDetector.SwipeDirection.Up, Swipe(400f, 100f, 400f, 200f));
 		Assert.Equal(SwipeDetector.SwipeDirection.Down, Swipe(400f, 200f, 400f, 100f));
+		Assert.Equal(SwipeDetector.SwipeDirection.Up, Swipe(400f, 100f, 402f, 130f));
 		Assert.Equal(SwipeDetector.SwipeDirection.Right, Swipe(400f, 100f, 600f, 100f));
 		Assert.Equal(SwipeDetector.SwipeDirection.Left, Swipe(400f, 100f, 200f, 100f));
 	}
